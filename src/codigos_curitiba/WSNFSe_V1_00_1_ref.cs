@@ -585,4 +585,499 @@ namespace proxy_curitiba {
         [System.Xml.Serialization.XmlAttributeAttribute(DataType="ID")]
         public string Id;
     }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("SharpDevelop", "4.4.1.9729-7196a277")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="https://www.e-governeapps2.com.br/")]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.SerializableAttribute()]
+    public class EnviarLoteRpsResposta {
+        
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public System.Nullable<ulong> NumeroLote;
+        
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public System.Nullable<System.DateTime> DataRecebimento;
+        
+        public string Protocolo;
+        
+        public MensagemRetorno[] ListaMensagemRetorno;
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("SharpDevelop", "4.4.1.9729-7196a277")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="https://www.e-governeapps2.com.br/")]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.SerializableAttribute()]
+    public class CancelarLoteNfseEnvio {
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("SharpDevelop", "4.4.1.9729-7196a277")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="https://www.e-governeapps2.com.br/")]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.SerializableAttribute()]
+    public class CancelarLoteNfseResposta {
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("SharpDevelop", "4.4.1.9729-7196a277")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="https://www.e-governeapps2.com.br/")]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.SerializableAttribute()]
+    public class CancelarLoteRpsEnvio {
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("SharpDevelop", "4.4.1.9729-7196a277")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="https://www.e-governeapps2.com.br/")]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.SerializableAttribute()]
+    public class CancelarLoteRpsResposta {
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("SharpDevelop", "4.4.1.9729-7196a277")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="https://www.e-governeapps2.com.br/")]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.SerializableAttribute()]
+    public class ConsultarSituacaoLoteRpsEnvio {
+        
+        public tcIdentificacaoPrestador Prestador;
+        
+        public string Protocolo;
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("SharpDevelop", "4.4.1.9729-7196a277")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="https://www.e-governeapps2.com.br/")]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.SerializableAttribute()]
+    public class ConsultarSituacaoLoteRpsResposta {
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("SharpDevelop", "4.4.1.9729-7196a277")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="https://www.e-governeapps2.com.br/")]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.SerializableAttribute()]
+    public class ConsultarNfseRpsEnvio {
+        
+        public tcIdentificacaoRps IdentificacaoRps;
+        
+        public tcIdentificacaoPrestador Prestador;
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("SharpDevelop", "4.4.1.9729-7196a277")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="https://www.e-governeapps2.com.br/")]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.SerializableAttribute()]
+    public class ConsultarNfseRpsResposta {
+        
+        public tcCompNfse CompNfse;
+        
+        public MensagemRetorno[] ListaMensagemRetorno;
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("SharpDevelop", "4.4.1.9729-7196a277")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="https://www.e-governeapps2.com.br/")]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.SerializableAttribute()]
+    public class ConsultarNfseEnvio {
+        
+        public tcIdentificacaoPrestador Prestador;
+        
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public System.Nullable<ulong> NumeroNfse;
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("SharpDevelop", "4.4.1.9729-7196a277")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="https://www.e-governeapps2.com.br/")]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.SerializableAttribute()]
+    public class ConsultarNfseResposta {
+        
+        public ListaNfse ListaNfse;
+        
+        public MensagemRetorno[] ListaMensagemRetorno;
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("SharpDevelop", "4.4.1.9729-7196a277")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="https://www.e-governeapps2.com.br/")]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.SerializableAttribute()]
+    public class ConsultarLoteRpsEnvio {
+        
+        public tcIdentificacaoPrestador Prestador;
+        
+        public string Protocolo;
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("SharpDevelop", "4.4.1.9729-7196a277")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="https://www.e-governeapps2.com.br/")]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.SerializableAttribute()]
+    public class ConsultarLoteRpsResposta {
+        
+        public ListaNfse ListaNfse;
+        
+        public MensagemRetorno[] ListaMensagemRetorno;
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("SharpDevelop", "4.4.1.9729-7196a277")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="https://www.e-governeapps2.com.br/")]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.SerializableAttribute()]
+    public class CancelarNfseEnvio {
+        
+        public tcPedidoCancelamento Pedido;
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("SharpDevelop", "4.4.1.9729-7196a277")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="https://www.e-governeapps2.com.br/")]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.SerializableAttribute()]
+    public class PedidoCancelamento : tcPedidoCancelamento {
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("SharpDevelop", "4.4.1.9729-7196a277")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="https://www.e-governeapps2.com.br/")]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.SerializableAttribute()]
+    public class ListaNfse {
+        
+        [System.Xml.Serialization.XmlElementAttribute("CompNfse")]
+        public tcCompNfse[] CompNfse;
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("SharpDevelop", "4.4.1.9729-7196a277")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="https://www.e-governeapps2.com.br/")]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.SerializableAttribute()]
+    public class tcCompNfse {
+        
+        public tcNfse Nfse;
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("SharpDevelop", "4.4.1.9729-7196a277")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="https://www.e-governeapps2.com.br/")]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.SerializableAttribute()]
+    public class tcNfse {
+        
+        public tcInfNfse InfNfse;
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("SharpDevelop", "4.4.1.9729-7196a277")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="https://www.e-governeapps2.com.br/")]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.SerializableAttribute()]
+    public class tcInfNfse {
+        
+        public ulong Numero;
+        
+        public string CodigoVerificacao;
+        
+        public System.DateTime DataEmissao;
+        
+        public tcIdentificacaoRps IdentificacaoRps;
+        
+        public System.DateTime DataEmissaoRps;
+        
+        public byte NaturezaOperacao;
+        
+        public byte RegimeEspecialTributacao;
+        
+        public byte OptanteSimplesNacional;
+        
+        public byte IncentivadorCultural;
+        
+        public System.DateTime Competencia;
+        
+        public ulong NfseSubstituida;
+        
+        public tcDadosServico Servico;
+        
+        public tcDadosPrestador PrestadorServico;
+        
+        public tcDadosTomador TomadorServico;
+        
+        public tcIdentificacaoIntermediarioServico IntermediarioServico;
+        
+        public tcIdentificacaoOrgaoGerador OrgaoGerador;
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("SharpDevelop", "4.4.1.9729-7196a277")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="https://www.e-governeapps2.com.br/")]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.SerializableAttribute()]
+    public class tcDadosServico {
+        
+        public tcValores Valores;
+        
+        public string ItemListaServico;
+        
+        public int CodigoCnae;
+        
+        public string CodigoTributacaoMunicipio;
+        
+        public string Discriminacao;
+        
+        public int CodigoMunicipio;
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("SharpDevelop", "4.4.1.9729-7196a277")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="https://www.e-governeapps2.com.br/")]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.SerializableAttribute()]
+    public class tcValores {
+        
+        public decimal ValorServicos;
+        
+        public decimal ValorDeducoes;
+        
+        public decimal ValorPis;
+        
+        public decimal ValorCofins;
+        
+        public decimal ValorInss;
+        
+        public decimal ValorIr;
+        
+        public decimal ValorCsll;
+        
+        public byte IssRetido;
+        
+        public decimal ValorIss;
+        
+        public decimal ValorIssRetido;
+        
+        public decimal OutrasRetencoes;
+        
+        public decimal BaseCalculo;
+        
+        public decimal Aliquota;
+        
+        public decimal ValorLiquidoNfse;
+        
+        public decimal DescontoIncondicionado;
+        
+        public decimal DescontoCondicionado;
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("SharpDevelop", "4.4.1.9729-7196a277")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="https://www.e-governeapps2.com.br/")]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.SerializableAttribute()]
+    public class tcIdentificacaoPrestador {
+        
+        public string Cnpj;
+        
+        public string InscricaoMunicipal;
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("SharpDevelop", "4.4.1.9729-7196a277")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="https://www.e-governeapps2.com.br/")]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.SerializableAttribute()]
+    public class tcDadosPrestador {
+        
+        public tcIdentificacaoPrestador IdentificacaoPrestador;
+        
+        public tcEndereco Endereco;
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("SharpDevelop", "4.4.1.9729-7196a277")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="https://www.e-governeapps2.com.br/")]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.SerializableAttribute()]
+    public class tcDadosTomador {
+        
+        public tcIdentificacaoTomador IdentificacaoTomador;
+        
+        public string RazaoSocial;
+        
+        public tcEndereco Endereco;
+        
+        public tcContato Contato;
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("SharpDevelop", "4.4.1.9729-7196a277")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="https://www.e-governeapps2.com.br/")]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.SerializableAttribute()]
+    public class tcIdentificacaoTomador {
+        
+        public tcCpfCnpj CpfCnpj;
+        
+        public string InscricaoMunicipal;
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("SharpDevelop", "4.4.1.9729-7196a277")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="https://www.e-governeapps2.com.br/")]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.SerializableAttribute()]
+    public class tcCpfCnpj {
+        
+        public string Cpf;
+        
+        public string Cnpj;
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("SharpDevelop", "4.4.1.9729-7196a277")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="https://www.e-governeapps2.com.br/")]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.SerializableAttribute()]
+    public class tcEndereco {
+        
+        public string Endereco;
+        
+        public string Numero;
+        
+        public string Complemento;
+        
+        public string Bairro;
+        
+        public int CodigoMunicipio;
+        
+        public string Uf;
+        
+        public string Cep;
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("SharpDevelop", "4.4.1.9729-7196a277")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="https://www.e-governeapps2.com.br/")]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.SerializableAttribute()]
+    public class tcContato {
+        
+        public string Telefone;
+        
+        public string Email;
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("SharpDevelop", "4.4.1.9729-7196a277")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="https://www.e-governeapps2.com.br/")]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.SerializableAttribute()]
+    public class tcIdentificacaoIntermediarioServico {
+        
+        public string RazaoSocial;
+        
+        public tcCpfCnpj CpfCnpj;
+        
+        public string InscricaoMunicipal;
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("SharpDevelop", "4.4.1.9729-7196a277")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="https://www.e-governeapps2.com.br/")]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.SerializableAttribute()]
+    public class tcDadosConstrucaoCivil {
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("SharpDevelop", "4.4.1.9729-7196a277")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="https://www.e-governeapps2.com.br/")]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.SerializableAttribute()]
+    public class tcIdentificacaoOrgaoGerador {
+        
+        public int CodigoMunicipio;
+        
+        public string Uf;
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("SharpDevelop", "4.4.1.9729-7196a277")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.w3.org/2000/09/xmldsig#")]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.SerializableAttribute()]
+    public class ObjectType {
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("SharpDevelop", "4.4.1.9729-7196a277")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.w3.org/2000/09/xmldsig#")]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.SerializableAttribute()]
+    public class KeyValueType {
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("SharpDevelop", "4.4.1.9729-7196a277")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.w3.org/2000/09/xmldsig#")]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.SerializableAttribute()]
+    public class RetrievalMethodType {
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("SharpDevelop", "4.4.1.9729-7196a277")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.w3.org/2000/09/xmldsig#")]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.SerializableAttribute()]
+    public class SPKIDataType {
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("SharpDevelop", "4.4.1.9729-7196a277")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.w3.org/2000/09/xmldsig#")]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.SerializableAttribute()]
+    public class X509DataType {
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("SharpDevelop", "4.4.1.9729-7196a277")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.w3.org/2000/09/xmldsig#")]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.SerializableAttribute()]
+    public class PGPDataType {
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("SharpDevelop", "4.4.1.9729-7196a277")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.w3.org/2000/09/xmldsig#", IncludeInSchema=false)]
+    [System.SerializableAttribute()]
+    public enum ItemsChoiceType2 {
+        
+        [System.Xml.Serialization.XmlEnumAttribute("##any:")]
+        Item,
+        
+        KeyName,
+        
+        KeyValue,
+        
+        MgmtData,
+        
+        PGPData,
+        
+        RetrievalMethod,
+        
+        SPKIData,
+        
+        X509Data,
+    }
 }
