@@ -25,6 +25,9 @@ namespace example {
                     case "EnviarLoteRps":
                         plugin.BeltaroEnviarLoteRps(new BeltaroEnviarLoteRpsEnvio { EnviarLoteRpsEnvio = Le<EnviarLoteRpsEnvio>(args[1]) }, args[2], certificado, ref resposta);
                         break;
+                    case "EnviarLoteRpsSincrono":
+                        plugin.BeltaroEnviarLoteRpsSincrono(new BeltaroEnviarLoteRpsEnvio { EnviarLoteRpsEnvio = Le<EnviarLoteRpsEnvio>(args[1]) }, args[2], certificado, 5, 1000, ref resposta);
+                        break;
                     case "ConsultarLoteRps":
                         plugin.BeltaroConsultarLoteRps(new BeltaroConsultarLoteRpsEnvio { ConsultarLoteRpsEnvio = Le<ConsultarLoteRpsEnvio>(args[1]) }, args[2], certificado, ref resposta);
                         break;
@@ -55,7 +58,7 @@ namespace example {
 
         private static int Uso() {
             Console.Error.WriteLine("usage: mono example.exe Versao | RetornaURLs | OPERATION REQUEST.xml URL [CERT.pfx PASSWORD]\n" +
-                "OPERATION: EnviarLoteRps ConsultarLoteRps ConsultarNfseRps ConsultarNfse CancelarNfse");
+                "OPERATION: EnviarLoteRps EnviarLoteRpsSincrono ConsultarLoteRps ConsultarNfseRps ConsultarNfse CancelarNfse");
             return 2;
         }
     }

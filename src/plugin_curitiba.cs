@@ -116,6 +116,28 @@ namespace plugins {
 
         public void BeltaroEnviarLoteRpsSincrono(BeltaroEnviarLoteRpsEnvio envio, string url, X509Certificate2 certificado, int tentativas, int intervalo, ref string resposta) {
             Log.WriteLine("plugin_curitiba BeltaroEnviarLoteRpsSincrono " + VERSAO);
+            protocolo = "";
+            BeltaroEnviarLoteRps(envio, url, certificado, ref resposta);
+            if (protocolo == "")
+            {
+                return;
+            }
+            // curitiba nao tem recepcao sincrona: consulta o lote ate sair de processamento
+            BeltaroConsultarLoteRpsEnvio consulta = new BeltaroConsultarLoteRpsEnvio();
+            consulta.ConsultarLoteRpsEnvio = new ConsultarLoteRpsEnvio();
+            consulta.ConsultarLoteRpsEnvio.Prestador = new tcIdentificacaoPrestador();
+            consulta.ConsultarLoteRpsEnvio.Prestador.CpfCnpj = envio.EnviarLoteRpsEnvio.LoteRps.CpfCnpj;
+            consulta.ConsultarLoteRpsEnvio.Prestador.InscricaoMunicipal = envio.EnviarLoteRpsEnvio.LoteRps.InscricaoMunicipal;
+            consulta.ConsultarLoteRpsEnvio.Protocolo = protocolo;
+            for (int n = 0; n < tentativas; n++)
+            {
+                System.Threading.Thread.Sleep(intervalo);
+                BeltaroConsultarLoteRps(consulta, url, certificado, ref resposta);
+                if (!resposta.Contains("<Situacao>2</Situacao>"))
+                {
+                    break;
+                }
+            }
         }
 
         public void BeltaroConsultarLoteRps(BeltaroConsultarLoteRpsEnvio envio, string url, X509Certificate2 certificado, ref string resposta) {

@@ -168,6 +168,19 @@ namespace tests {
             Assert.Equal("E79", ((ListaMensagemRetorno)Cancela()).MensagemRetorno[0].Codigo);
         }
 
+        [Fact]
+        public void EnviarLoteRpsSincronoDevolveNfseDoLoteOuOEnvio() {
+            string resposta = "";
+            BeltaroEnviarLoteRpsEnvio envio = new BeltaroEnviarLoteRpsEnvio { EnviarLoteRpsEnvio = Le<EnviarLoteRpsEnvio>("enviar_lote.xml") };
+            plugin.BeltaroEnviarLoteRpsSincrono(envio, url, null, 3, 10, ref resposta);
+            ConsultarLoteRpsResposta lote = Resposta<ConsultarLoteRpsResposta>(resposta);
+            Assert.Equal(4, lote.Situacao);
+            Assert.Equal("1", ((ConsultarLoteRpsRespostaListaNfse)lote.Item).CompNfse[0].Nfse.InfNfse.Numero);
+            // the same lote again gets no protocol: the answer is the send's
+            plugin.BeltaroEnviarLoteRpsSincrono(envio, url, null, 3, 10, ref resposta);
+            Assert.Equal(ItemsChoiceType3.ListaMensagemRetorno, Resposta<EnviarLoteRpsResposta>(resposta).ItemsElementName[0]);
+        }
+
         // ExigibilidadeISS goes to Curitiba as NaturezaOperacao, and comes back from it.
         [Fact]
         public void ExigibilidadeIssVaiComoNaturezaOperacaoEVolta() {
