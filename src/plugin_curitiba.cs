@@ -109,7 +109,7 @@ namespace plugins {
                 resposta = "<EnviarLoteRpsResposta xmlns=\"http://www.abrasf.org.br/nfse.xsd\"><ListaMensagemRetorno><MensagemRetorno>" +
                     "<Codigo>E99</Codigo>" +
                     "<Mensagem>Efetuar nova consulta para obtenção do retorno.</Mensagem>" +
-                    "<Correcao>" + err.Message + "</Correcao>" +
+                    "<Correcao>" + System.Security.SecurityElement.Escape(err.Message) + "</Correcao>" +
                     "</MensagemRetorno></ListaMensagemRetorno></EnviarLoteRpsResposta>";
             }
         }
@@ -679,15 +679,19 @@ namespace plugins {
             {
                 dest.Situacao = 4;
                 dest.Item = new nfsetipos.ConsultarLoteRpsRespostaListaNfse();
-                ((nfsetipos.ConsultarLoteRpsRespostaListaNfse)dest.Item).CompNfse = new nfsetipos.tcCompNfse[1];
-                ((nfsetipos.ConsultarLoteRpsRespostaListaNfse)dest.Item).CompNfse[0] = new nfsetipos.tcCompNfse();
-                proxy_curitiba.ListaNfse o = orig.ListaNfse;
-                ((nfsetipos.ConsultarLoteRpsRespostaListaNfse)dest.Item).CompNfse[0].Nfse = new nfsetipos.tcNfse();
-                ((nfsetipos.ConsultarLoteRpsRespostaListaNfse)dest.Item).CompNfse[0].Nfse.versao = "2.00";
-                ((nfsetipos.ConsultarLoteRpsRespostaListaNfse)dest.Item).CompNfse[0].Nfse.InfNfse = new nfsetipos.tcInfNfse();
-                proxy_curitiba.tcInfNfse onf = orig.ListaNfse.CompNfse[0].Nfse.InfNfse;
-                nfsetipos.tcInfNfse dnf = ((nfsetipos.ConsultarLoteRpsRespostaListaNfse)dest.Item).CompNfse[0].Nfse.InfNfse;
-                ConverteNfse(onf, dnf);
+                ((nfsetipos.ConsultarLoteRpsRespostaListaNfse)dest.Item).CompNfse = new nfsetipos.tcCompNfse[orig.ListaNfse.CompNfse.Length];
+                // todas as notas do lote; da ultima para a primeira, o xml da prefeitura fica gravado com o numero da primeira
+                for (int n = orig.ListaNfse.CompNfse.Length - 1; n >= 0; n--)
+                {
+                    ((nfsetipos.ConsultarLoteRpsRespostaListaNfse)dest.Item).CompNfse[n] = new nfsetipos.tcCompNfse();
+                    proxy_curitiba.ListaNfse o = orig.ListaNfse;
+                    ((nfsetipos.ConsultarLoteRpsRespostaListaNfse)dest.Item).CompNfse[n].Nfse = new nfsetipos.tcNfse();
+                    ((nfsetipos.ConsultarLoteRpsRespostaListaNfse)dest.Item).CompNfse[n].Nfse.versao = "2.00";
+                    ((nfsetipos.ConsultarLoteRpsRespostaListaNfse)dest.Item).CompNfse[n].Nfse.InfNfse = new nfsetipos.tcInfNfse();
+                    proxy_curitiba.tcInfNfse onf = orig.ListaNfse.CompNfse[n].Nfse.InfNfse;
+                    nfsetipos.tcInfNfse dnf = ((nfsetipos.ConsultarLoteRpsRespostaListaNfse)dest.Item).CompNfse[n].Nfse.InfNfse;
+                    ConverteNfse(onf, dnf);
+                }
             }
             else if (orig.ListaMensagemRetorno != null)
             {
@@ -894,7 +898,7 @@ namespace plugins {
                     nfseDest.ValoresNfse.BaseCalculoSpecified = false;
                     nfseDest.ValoresNfse.AliquotaSpecified = false;
                     nfseDest.ValoresNfse.ValorIssSpecified = false;
-                    nfseDest.ValoresNfse.ValorLiquidoNfse = nfseOrig.Servico.Valores.ValorServicos - nfseOrig.Servico.Valores.ValorPis - nfseOrig.Servico.Valores.ValorCofins - nfseOrig.Servico.Valores.ValorInss - nfseOrig.Servico.Valores.ValorIr - nfseOrig.Servico.Valores.ValorCsll;
+                    nfseDest.ValoresNfse.ValorLiquidoNfse = nfseOrig.Servico.Valores.ValorServicos - nfseOrig.Servico.Valores.ValorPis - nfseOrig.Servico.Valores.ValorCofins - nfseOrig.Servico.Valores.ValorInss - nfseOrig.Servico.Valores.ValorIr - nfseOrig.Servico.Valores.ValorCsll - nfseOrig.Servico.Valores.ValorIssRetido - nfseOrig.Servico.Valores.OutrasRetencoes - nfseOrig.Servico.Valores.DescontoIncondicionado - nfseOrig.Servico.Valores.DescontoCondicionado;
                 }
             }
             nfseDest.ValorCreditoSpecified = false;

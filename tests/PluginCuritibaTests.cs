@@ -3,6 +3,7 @@ namespace tests {
     using System.IO;
     using System.Net;
     using System.Net.Sockets;
+    using System.Text;
     using System.Security.Cryptography.X509Certificates;
     using System.Text.RegularExpressions;
     using System.Xml.Serialization;
@@ -107,6 +108,19 @@ namespace tests {
             plugin.BeltaroEnviarLoteRps(new BeltaroEnviarLoteRpsEnvio { EnviarLoteRpsEnvio = Le<EnviarLoteRpsEnvio>("enviar_lote.xml") }, "http://127.0.0.1:" + PortaLivre() + "/nfsews.asmx", null, ref resposta);
             EnviarLoteRpsResposta lida = Resposta<EnviarLoteRpsResposta>(resposta);
             Assert.Equal("E99", ((ListaMensagemRetorno)lida.Items[0]).MensagemRetorno[0].Codigo);
+            // a web page where the service should be: its markup goes in Correcao as text
+            HttpListener pagina = new HttpListener();
+            string endereco = "http://127.0.0.1:" + PortaLivre() + "/";
+            pagina.Prefixes.Add(endereco);
+            pagina.Start();
+            pagina.BeginGetContext(pedido => {
+                HttpListenerResponse html = pagina.EndGetContext(pedido).Response;
+                html.ContentType = "text/html";
+                html.Close(Encoding.UTF8.GetBytes("<html><body>Em manutencao & volta logo</body></html>"), false);
+            }, null);
+            plugin.BeltaroEnviarLoteRps(new BeltaroEnviarLoteRpsEnvio { EnviarLoteRpsEnvio = Le<EnviarLoteRpsEnvio>("enviar_lote.xml") }, endereco + "nfsews.asmx", null, ref resposta);
+            pagina.Close();
+            Assert.Contains("<html><body>Em manutencao & volta logo</body></html>", ((ListaMensagemRetorno)Resposta<EnviarLoteRpsResposta>(resposta).Items[0]).MensagemRetorno[0].Correcao);
         }
 
         [Fact]
@@ -134,7 +148,10 @@ namespace tests {
             Envia(Le<EnviarLoteRpsEnvio>("enviar_lote.xml"));
             ConsultarLoteRpsResposta resposta = ConsultaLote("1");
             Assert.Equal(4, resposta.Situacao);
-            tcCompNfse nfse = ((ConsultarLoteRpsRespostaListaNfse)resposta.Item).CompNfse[0];
+            tcCompNfse[] notas = ((ConsultarLoteRpsRespostaListaNfse)resposta.Item).CompNfse;
+            Assert.Equal(2, notas.Length);
+            Assert.Equal("2", Declaracao(notas[1]).Rps.IdentificacaoRps.Numero);
+            tcCompNfse nfse = notas[0];
             Assert.Equal("1", nfse.Nfse.InfNfse.Numero);
             Assert.Equal("Maria da Silva", Declaracao(nfse).Tomador.RazaoSocial);
             Assert.Contains("<CodigoVerificacao>" + nfse.Nfse.InfNfse.CodigoVerificacao + "<", File.ReadAllText(CONSULTAS + "1.xml"));
@@ -215,11 +232,12 @@ namespace tests {
             Assert.Contains("<Aliquota>0.05<", enviada);
             Assert.Contains("<ValorIssRetido>0<", enviada);
             Assert.Contains("<ValorLiquidoNfse>943.50<", enviada);
-            Assert.Equal(993.50m, ((tcCompNfse)primeira).Nfse.InfNfse.ValoresNfse.ValorLiquidoNfse);
+            Assert.Equal(943.50m, ((tcCompNfse)primeira).Nfse.InfNfse.ValoresNfse.ValorLiquidoNfse);
             object segunda = ConsultaRps("2");
             enviada = File.ReadAllText(CONSULTAS + "2.xml");
             Assert.Contains("<ValorIssRetido>10.00<", enviada);
             Assert.Contains("<ValorLiquidoNfse>490.00<", enviada);
+            Assert.Equal(490.00m, ((tcCompNfse)segunda).Nfse.InfNfse.ValoresNfse.ValorLiquidoNfse);
             Assert.Equal(99999, Declaracao(segunda).Tomador.Endereco.CodigoMunicipio);
         }
 
