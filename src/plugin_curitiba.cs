@@ -680,11 +680,11 @@ namespace plugins {
                 dest.Situacao = 4;
                 dest.Item = new nfsetipos.ConsultarLoteRpsRespostaListaNfse();
                 ((nfsetipos.ConsultarLoteRpsRespostaListaNfse)dest.Item).CompNfse = new nfsetipos.tcCompNfse[orig.ListaNfse.CompNfse.Length];
+                proxy_curitiba.ListaNfse o = orig.ListaNfse;
                 // todas as notas do lote; da ultima para a primeira, o xml da prefeitura fica gravado com o numero da primeira
                 for (int n = orig.ListaNfse.CompNfse.Length - 1; n >= 0; n--)
                 {
                     ((nfsetipos.ConsultarLoteRpsRespostaListaNfse)dest.Item).CompNfse[n] = new nfsetipos.tcCompNfse();
-                    proxy_curitiba.ListaNfse o = orig.ListaNfse;
                     ((nfsetipos.ConsultarLoteRpsRespostaListaNfse)dest.Item).CompNfse[n].Nfse = new nfsetipos.tcNfse();
                     ((nfsetipos.ConsultarLoteRpsRespostaListaNfse)dest.Item).CompNfse[n].Nfse.versao = "2.00";
                     ((nfsetipos.ConsultarLoteRpsRespostaListaNfse)dest.Item).CompNfse[n].Nfse.InfNfse = new nfsetipos.tcInfNfse();
