@@ -955,21 +955,21 @@ namespace plugins {
             if (dso.Valores != null)
             {
                 infOut.Servico.Valores = new nfsetipos.tcValoresDeclaracaoServico();
-                proxy_curitiba.tcValores vd = dso.Valores;
-                nfsetipos.tcValoresDeclaracaoServico vo = ds.Valores;
+                proxy_curitiba.tcValores vo = dso.Valores;
+                nfsetipos.tcValoresDeclaracaoServico vd = ds.Valores;
                 // Valor dos serviços prestados, antes das deduções
-                vo.ValorServicos = vd.ValorServicos;
-                vo.ValorDeducoesSpecified = false;
-                vo.ValorPisSpecified = false;
-                vo.ValorCofinsSpecified = false;
-                vo.ValorInssSpecified = false;
-                vo.ValorIrSpecified = false;
-                vo.ValorCsllSpecified = false;
-                vo.OutrasRetencoesSpecified = false;
-                vo.ValorIssSpecified = false;
-                vo.AliquotaSpecified = false;
-                vo.DescontoIncondicionadoSpecified = false;
-                vo.DescontoCondicionadoSpecified = false;
+                vd.ValorServicos = vo.ValorServicos;
+                vd.ValorDeducoesSpecified = false;
+                vd.ValorPisSpecified = false;
+                vd.ValorCofinsSpecified = false;
+                vd.ValorInssSpecified = false;
+                vd.ValorIrSpecified = false;
+                vd.ValorCsllSpecified = false;
+                vd.OutrasRetencoesSpecified = false;
+                vd.ValorIssSpecified = false;
+                vd.AliquotaSpecified = false;
+                vd.DescontoIncondicionadoSpecified = false;
+                vd.DescontoCondicionadoSpecified = false;
                 // 1 = sim; 2 = não
                 ds.IssRetido = Convert.ToSByte(dso.Valores.IssRetido);
             }
