@@ -680,7 +680,6 @@ namespace plugins {
                 dest.Situacao = 4;
                 dest.Item = new nfsetipos.ConsultarLoteRpsRespostaListaNfse();
                 ((nfsetipos.ConsultarLoteRpsRespostaListaNfse)dest.Item).CompNfse = new nfsetipos.tcCompNfse[orig.ListaNfse.CompNfse.Length];
-                proxy_curitiba.ListaNfse o = orig.ListaNfse;
                 // todas as notas do lote; da ultima para a primeira, o xml da prefeitura fica gravado com o numero da primeira
                 for (int n = orig.ListaNfse.CompNfse.Length - 1; n >= 0; n--)
                 {
@@ -767,7 +766,7 @@ namespace plugins {
             dest.Prestador = new proxy_curitiba.tcIdentificacaoPrestador();
             dest.Prestador.Cnpj = orig.Prestador.CpfCnpj.Item;
             dest.Prestador.InscricaoMunicipal = orig.Prestador.InscricaoMunicipal;
-            dest.NumeroNfse = new ulong?(ulong.Parse(Funcoes.FunGenericas.retornaNumeroNfse(orig.Faixa.NumeroNfseInicial)));
+            dest.NumeroNfse = ulong.Parse(Funcoes.FunGenericas.retornaNumeroNfse(orig.Faixa.NumeroNfseInicial));
 
             return dest;
         }
@@ -780,7 +779,6 @@ namespace plugins {
                 dest.Item = new nfsetipos.ConsultarNfseFaixaRespostaListaNfse();
                 ((nfsetipos.ConsultarNfseFaixaRespostaListaNfse)dest.Item).CompNfse = new nfsetipos.tcCompNfse[1];
                 ((nfsetipos.ConsultarNfseFaixaRespostaListaNfse)dest.Item).CompNfse[0] = new nfsetipos.tcCompNfse();
-                proxy_curitiba.ListaNfse o = orig.ListaNfse;
                 ((nfsetipos.ConsultarNfseFaixaRespostaListaNfse)dest.Item).CompNfse[0].Nfse = new nfsetipos.tcNfse();
                 ((nfsetipos.ConsultarNfseFaixaRespostaListaNfse)dest.Item).CompNfse[0].Nfse.versao = "2.00";
                 ((nfsetipos.ConsultarNfseFaixaRespostaListaNfse)dest.Item).CompNfse[0].Nfse.InfNfse = new nfsetipos.tcInfNfse();
