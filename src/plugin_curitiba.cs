@@ -71,8 +71,7 @@ namespace plugins {
             bytes = Encoding.UTF8.GetBytes(texto);
             stream.Write(bytes, 0, bytes.Length);
             stream.Seek(0, SeekOrigin.Begin);
-            XmlSerializer serializer2 = new XmlSerializer(typeof(proxy_curitiba.EnviarLoteRpsEnvio));
-            enviarLoteRpsEnvio = (proxy_curitiba.EnviarLoteRpsEnvio)serializer2.Deserialize(stream);
+            enviarLoteRpsEnvio = (proxy_curitiba.EnviarLoteRpsEnvio)serializer.Deserialize(stream);
 
             proxy_curitiba.WSNFSeV1001 nfseWs = new proxy_curitiba.WSNFSeV1001();
             nfseWs.Url = url;
@@ -163,8 +162,7 @@ namespace plugins {
             bytes = Encoding.UTF8.GetBytes(texto);
             stream.Write(bytes, 0, bytes.Length);
             stream.Seek(0, SeekOrigin.Begin);
-            XmlSerializer serializer2 = new XmlSerializer(typeof(proxy_curitiba.ConsultarLoteRpsEnvio));
-            consultarLoteRpsEnvio = (proxy_curitiba.ConsultarLoteRpsEnvio)serializer2.Deserialize(stream);
+            consultarLoteRpsEnvio = (proxy_curitiba.ConsultarLoteRpsEnvio)serializer.Deserialize(stream);
 
             proxy_curitiba.WSNFSeV1001 nfseWs = new proxy_curitiba.WSNFSeV1001();
             nfseWs.Url = url;
@@ -221,8 +219,7 @@ namespace plugins {
             bytes = Encoding.UTF8.GetBytes(texto);
             stream.Write(bytes, 0, bytes.Length);
             stream.Seek(0, SeekOrigin.Begin);
-            XmlSerializer serializer2 = new XmlSerializer(typeof(proxy_curitiba.ConsultarNfseRpsEnvio));
-            consultarNfseRpsEnvio = (proxy_curitiba.ConsultarNfseRpsEnvio)serializer2.Deserialize(stream);
+            consultarNfseRpsEnvio = (proxy_curitiba.ConsultarNfseRpsEnvio)serializer.Deserialize(stream);
 
             proxy_curitiba.WSNFSeV1001 nfseWs = new proxy_curitiba.WSNFSeV1001();
             nfseWs.Url = url;
@@ -280,8 +277,7 @@ namespace plugins {
             bytes = Encoding.UTF8.GetBytes(texto);
             stream.Write(bytes, 0, bytes.Length);
             stream.Seek(0, SeekOrigin.Begin);
-            XmlSerializer serializer2 = new XmlSerializer(typeof(proxy_curitiba.ConsultarNfseEnvio));
-            consultarNfseEnvio = (proxy_curitiba.ConsultarNfseEnvio)serializer2.Deserialize(stream);
+            consultarNfseEnvio = (proxy_curitiba.ConsultarNfseEnvio)serializer.Deserialize(stream);
 
             proxy_curitiba.WSNFSeV1001 nfseWs = new proxy_curitiba.WSNFSeV1001();
             nfseWs.Url = url;
@@ -344,8 +340,7 @@ namespace plugins {
             bytes = Encoding.UTF8.GetBytes(texto);
             stream.Write(bytes, 0, bytes.Length);
             stream.Seek(0, SeekOrigin.Begin);
-            XmlSerializer serializer2 = new XmlSerializer(typeof(proxy_curitiba.CancelarNfseEnvio));
-            cancelarNfseEnvio = (proxy_curitiba.CancelarNfseEnvio)serializer2.Deserialize(stream);
+            cancelarNfseEnvio = (proxy_curitiba.CancelarNfseEnvio)serializer.Deserialize(stream);
 
             proxy_curitiba.WSNFSeV1001 nfseWs = new proxy_curitiba.WSNFSeV1001();
             nfseWs.Url = url;
