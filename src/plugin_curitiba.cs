@@ -6,7 +6,6 @@ namespace plugins {
     using System.Xml.Serialization;
     using System.Web.Services.Protocols;
     using System.Security.Cryptography.X509Certificates;
-    using plugins;
     using nfsecomum;
     using nfsetipos;
 
